@@ -89,7 +89,7 @@ public static class Host {
 		bird.AddComponent<AudioSource> ().clip = "catch";
 		bird.AddComponent<Collider2D> ();
 
-		// Its right edge meets the bird's left; it is as tall as the sky, so no missed worm gets past.
+		// Its right edge is at the bird's middle; it is as tall as the sky, so no missed worm gets past.
 		var zone = Place ("deadzone", -0.5f, 0, "deadzone");
 		var deadzone = zone.AddComponent<DeadZone> ();
 		deadzone.player = player;
