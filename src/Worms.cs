@@ -133,7 +133,7 @@ public class Worms : MonoBehaviour
 
         // Running as a coroutine lets the death animation play for 3 seconds before the run ends.
         yield return new WaitForSeconds(3);
-        Destroy(gameObject);
+        Destroy(base.gameObject);
         player.death = true;
 
     }

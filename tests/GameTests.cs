@@ -93,6 +93,7 @@ public class GameTests {
 		Assert.Contains (worm, Engine.scene);
 		Host.Command ("wait 180");
 		Assert.True (Player.death);
+		Assert.DoesNotContain (worm, Engine.scene);
 	}
 
 	[Theory]
