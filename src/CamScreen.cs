@@ -8,8 +8,6 @@ public class CamScreen : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		pos = 0;
-		AudioSource wingSound = GetComponent<AudioSource>();
-		PlayerPrefs.GetInt("ads");
 		// A missing key reads 0, so ads counts 1 to 3 across launches, then is deleted and
 		// restarts.
 		ad = PlayerPrefs.GetInt ("ads");

@@ -6,7 +6,6 @@ public class Controll : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		AudioSource wingSound = GetComponent<AudioSource>();
 	}
 	
 	void OnMouseDown() {

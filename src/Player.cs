@@ -29,7 +29,6 @@ public class Player : MonoBehaviour {
 		speed = 0.035f;
 		control = true;
 
-		AudioSource wingSound = GetComponent<AudioSource>();
 	}
 	
 	// Update is called once per frame
